@@ -26,7 +26,7 @@ public class TrigerTest : MonoBehaviour
     }
     public void OnTriggerExit2D(Collider2D collider)
     {
-        if (collider.gameObject.tag == "Player")
+        if (collider.gameObject.tag == "Player" && collider.transform.childCount > 0)
         {
             float tmpScale = float.Parse(collider.gameObject.name );
 			collider.transform.GetChild(0).localScale =  new Vector3(tmpScale, tmpScale, tmpScale);
