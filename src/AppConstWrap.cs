@@ -15,13 +15,13 @@ public class AppConstWrap
 		L.RegFunction("__tostring", new LuaCSFunction(Lua_ToString));
 		// These numbers are written here as literals, not read from AppConst, so Lua keeps seeing
 		// them until this list is edited. Flags go across as 1 or 0 integers.
-		L.RegConstant("DebugMode", (Int32)1);
-		L.RegConstant("ExampleMode", (Int32)1);
-		L.RegConstant("UpdateMode", (Int32)0);
-		L.RegConstant("LuaByteMode", (Int32)0);
-		L.RegConstant("LuaBundleMode", (Int32)0);
-		L.RegConstant("TimerInterval", (Int32)1);
-		L.RegConstant("GameFrameRate", (Int32)30);
+		L.RegConstant("DebugMode", 1);
+		L.RegConstant("ExampleMode", 1);
+		L.RegConstant("UpdateMode", 0);
+		L.RegConstant("LuaByteMode", 0);
+		L.RegConstant("LuaBundleMode", 0);
+		L.RegConstant("TimerInterval", 1);
+		L.RegConstant("GameFrameRate", 30);
 		// A null setter makes the field read-only from Lua; only the fields further down that pass
 		// a setter can be changed by scripts.
 		L.RegVar("AppName", new LuaCSFunction(get_AppName), null);
